@@ -3,6 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public partial class SpriteAnim : MonoBehaviour {
 
+    public int columnSize, rowSize, colFrameStart, rowFrameStart, totalFrames, framesPerSecond;
 
 
     /// <summary>
