@@ -86,9 +86,17 @@ public static class Program
 			case "wait2": seconds = Number(words[1]); break;
 			default: return false;
 		}
+		Wait(seconds);
+		return true;
+	}
+
+	/// <summary>
+	/// Runs frames for that long.
+	/// </summary>
+	public static void Wait(float seconds)
+	{
 		for (int i = 0; i < Math.Round(seconds / FRAME); i++)
 			Engine.Frame(FRAME);
-		return true;
 	}
 
 	/// <summary>

@@ -21,12 +21,6 @@ public class GameTests
 		Console.SetOut(log);
 	}
 
-	private static void Wait(float seconds)
-	{
-		for (int i = 0; i < Math.Round(seconds / Program.FRAME); i++)
-			Engine.Frame(Program.FRAME);
-	}
-
 	private static GameObject Tagged(string tag) { return GameObject.FindGameObjectWithTag(tag); }
 
 	private int Logged(string line) { return Regex.Matches(log.ToString(), "^" + Regex.Escape(line) + "\r?$", RegexOptions.Multiline).Count; }
@@ -52,7 +46,7 @@ public class GameTests
 	{
 		Application.LoadLevel(Literals.SCENE_GAMEPLAY);
 		MyPlayer player = Object.FindObjectOfType<MyPlayer>();
-		Wait(1);
+		Program.Wait(1);
 		Assert.InRange(player.transform.position.y, 2, 2.1f);
 		Assert.True(player.meshUp.activeSelf);
 
@@ -67,7 +61,7 @@ public class GameTests
 		}
 		Program.Hit("Wall");
 		Engine.tap = true;
-		Wait(1);
+		Program.Wait(1);
 		Assert.False(player.meshUp.activeSelf);
 		Assert.InRange(player.transform.position.y, -2.1f, -2);
 	}
@@ -77,14 +71,14 @@ public class GameTests
 	{
 		Application.LoadLevel(Literals.SCENE_GAMEPLAY);
 		Program.Hit("Wall");
-		Wait(1);
+		Program.Wait(1);
 		Assert.False(Literals.IS_GAME_OVER);
 		Assert.NotNull(Tagged("Score"));
 		Assert.Equal(-20, Tagged("GameOver").transform.position.x);
 
 		Program.Hit("Death");
 		Program.Hit("Death");
-		Wait(1.1f);
+		Program.Wait(1.1f);
 		Assert.True(Literals.IS_GAME_OVER);
 		Assert.Equal(1, Literals.GAME_OVER_COUNT);
 		Assert.Null(Tagged("Score"));
@@ -98,16 +92,16 @@ public class GameTests
 		GameOver panel = Object.FindObjectOfType<GameOver>();
 		PlayerPrefs.SetInt("Best", 3);
 		PlayerPrefs.SetInt("Score", 7);
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Assert.Equal(("7", "7", 7), (panel.score.text, panel.best.text, PlayerPrefs.GetInt("Best")));
 		PlayerPrefs.SetInt("Score", 5);
 		Literals.IS_GAME_OVER = true;
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Assert.Equal(("5", "7", 7), (panel.score.text, panel.best.text, PlayerPrefs.GetInt("Best")));
 		Assert.Equal(1, Logged("score success is True"));
 
 		Tagged("Quit").transform.position = Vector3.zero;
-		Wait(1.1f);
+		Program.Wait(1.1f);
 		Assert.Equal(Vector3.right * 20, panel.transform.position);
 	}
 
@@ -115,14 +109,14 @@ public class GameTests
 	public void OneAdAGameOver()
 	{
 		Application.LoadLevel(Literals.SCENE_GAMEPLAY);
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Literals.IS_GAME_OVER = true;
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Assert.Equal(1, Logged("HZVideoAd default"));
 		Literals.IS_GAME_OVER = false;
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Literals.IS_GAME_OVER = true;
-		Wait(0.1f);
+		Program.Wait(0.1f);
 		Assert.Equal(2, Logged("HZVideoAd default"));
 	}
 
@@ -143,7 +137,7 @@ public class GameTests
 		Application.LoadLevel(Literals.SCENE_MENU);
 		GameObject text = Tagged("TapToPlay");
 		Engine.key = KeyCode.Escape;
-		Wait(1.1f);
+		Program.Wait(1.1f);
 		Assert.Equal(0, Tagged("Quit").transform.position.x);
 		Assert.False(text.GetComponent<Blink>().enabled);
 		Assert.False(text.GetComponent<MeshRenderer>().enabled);
@@ -164,9 +158,9 @@ public class GameTests
 		MeshRenderer text = Tagged("TapToPlay").GetComponent<MeshRenderer>();
 		foreach (bool on in new[] { true, false, true, false })
 		{
-			Wait(0.1f);
+			Program.Wait(0.1f);
 			Assert.Equal(on, text.enabled);
-			Wait(0.1f);
+			Program.Wait(0.1f);
 		}
 	}
 
