@@ -33,9 +33,9 @@ public static class Program
 	/// </summary>
 	static void Build()
 	{
-		MyPlayer player = Make(Literals.TAG_PLAYER, 0).AddComponent<MyPlayer>();
-		player.meshUp = Make("Untagged", 0);
-		player.meshDown = Make("Untagged", 0);
+		MyPlayer player = Make(Literals.TAG_PLAYER).AddComponent<MyPlayer>();
+		player.meshUp = Make();
+		player.meshDown = Make();
 		player.boolTap = true;
 		player.enabled = Application.loadedLevelName == Literals.SCENE_GAMEPLAY;
 		player.meshUp.AddComponent<MeshRenderer>();
@@ -45,25 +45,25 @@ public static class Program
 		anim.totalFrames = 8;
 
 		GameOver gameOver = Make("GameOver", -20).AddComponent<GameOver>();
-		gameOver.score = Make("Untagged", 0).AddComponent<TextMesh>();
-		gameOver.best = Make("Untagged", 0).AddComponent<TextMesh>();
-		Make("Score", 0);
+		gameOver.score = Make().AddComponent<TextMesh>();
+		gameOver.best = Make().AddComponent<TextMesh>();
+		Make("Score");
 		Make("Quit", -20).AddComponent<Quit_MoreGames>();
-		GameObject tapToPlay = Make("TapToPlay", 0);
+		GameObject tapToPlay = Make("TapToPlay");
 		tapToPlay.AddComponent<MeshRenderer>();
 		tapToPlay.AddComponent<Blink>();
 
 		if (Object.FindObjectOfType<MyDemo>() == null)
 		{
-			GameObject ads = Make("Untagged", 0);
+			GameObject ads = Make();
 			ads.AddComponent<MyDemo>().HeyzapID = "example";
 			ads.AddComponent<DoNotDestroy>();
 		}
 		if (Application.loadedLevelName == Literals.SCENE_MENU)
-			Make("Untagged", 0).AddComponent<ShowAds>().HeyzapID = "example";
+			Make().AddComponent<ShowAds>().HeyzapID = "example";
 	}
 
-	static GameObject Make(string tag, float x)
+	static GameObject Make(string tag = "Untagged", float x = 0)
 	{
 		GameObject go = new GameObject { tag = tag };
 		go.transform.position = new Vector3(x, 0, 0);
