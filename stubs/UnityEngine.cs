@@ -175,7 +175,8 @@ namespace UnityEngine
 
 	public class LocalUser
 	{
-		public void Authenticate(Action<bool> callback) { callback(true); }
+		internal bool authenticated;
+		public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
 	}
 
 	public static class Social
@@ -183,10 +184,13 @@ namespace UnityEngine
 		internal static Dictionary<string, long> scores = new Dictionary<string, long>();
 		public static LocalUser localUser = new LocalUser();
 
+		/// <summary>
+		/// Fails, as the platform does, while the local user has not signed in.
+		/// </summary>
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
-			scores[board] = score;
-			callback(true);
+			if (localUser.authenticated) scores[board] = score;
+			callback(localUser.authenticated);
 		}
 	}
 

@@ -18,6 +18,7 @@ public class GameTests
 		Literals.IS_GAME_OVER = false;
 		Literals.GAME_OVER_COUNT = 0;
 		Literals.SPEED_JUMP = 5;
+		Social.localUser = new LocalUser();
 		Console.SetOut(log);
 	}
 
@@ -98,6 +99,13 @@ public class GameTests
 		Literals.IS_GAME_OVER = true;
 		Program.Wait(0.1f);
 		Assert.Equal(("5", "7", 7), (panel.score.text, panel.best.text, PlayerPrefs.GetInt("Best")));
+		Assert.Equal(1, Logged("score success is False"));
+
+		Literals.IS_GAME_OVER = false;
+		Engine.Frame(Program.FRAME);
+		Social.localUser.Authenticate(success => { });
+		Literals.IS_GAME_OVER = true;
+		Program.Wait(0.1f);
 		Assert.Equal(1, Logged("score success is True"));
 
 		Tagged("Quit").transform.position = Vector3.zero;
@@ -187,6 +195,7 @@ public class GameTests
 	public void DebugScreenButtonsDoTheirAction(float x, float y, string action)
 	{
 		Application.LoadLevel(Literals.SCENE_MENU);
+		Social.localUser.Authenticate(success => { });
 		Social.ReportScore(42, "YOUR_LEADERBOARD_ID", success => { });
 		Engine.Frame(Program.FRAME);
 		log.GetStringBuilder().Clear();

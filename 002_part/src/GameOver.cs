@@ -38,11 +38,11 @@ public class GameOver : MonoBehaviour
 
 		if (Literals.IS_GAME_OVER && !isPosted == true) 
 		{
+			// One report a game over: isPosted is set before the call, so neither a pending nor a
+			// failed report is sent again every frame.
+			isPosted = true;
 			Social.ReportScore (PlayerPrefs.GetInt ("Score", 0), "YOUR_LEADERBOARD_ID", delegate(bool success) {
 				Debug.Log ("score success is " + success);
-				// isPosted is set only on success, so the score is reported again every frame
-				// until a report succeeds.
-				this.isPosted = success;
 			});
 		}
 
