@@ -14,8 +14,7 @@ public partial class SpriteAnim : MonoBehaviour {
     {
 
         //Variables 
-        float num1 = 10;
-        framesPerSecond = PlayerPrefs.GetInt("run", (int)num1);
+        framesPerSecond = PlayerPrefs.GetInt("run", Literals.SPEED_RUN);
         aniSprite(columnSize, rowSize, colFrameStart, rowFrameStart, totalFrames, framesPerSecond);
 
     }
