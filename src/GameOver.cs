@@ -36,7 +36,7 @@ public class GameOver : MonoBehaviour
 			best.text = "" + PlayerPrefs.GetInt("Best", 0);
 		}
 
-		if (Literals.IS_GAME_OVER && !isPosted == true) 
+		if (Literals.IS_GAME_OVER && !isPosted) 
 		{
 			// One report a game over: isPosted is set before the call, so neither a pending nor a
 			// failed report is sent again every frame.
